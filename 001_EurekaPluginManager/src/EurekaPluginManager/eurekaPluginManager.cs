@@ -118,6 +118,34 @@ namespace EurekaPluginManager
         }
 
         /// <summary>
+        /// Finds the simulator registered under monikerName, then loads every plug-in assembly of
+        /// the Plugins folder beside this assembly. Old-style (native) plug-ins are the host's own
+        /// to load. Returns 0, or 1 when the manager could not start.
+        /// </summary>
+        public int InitManager(string monikerName, int loadOldStyleDlls)
+        {
+            try
+            {
+                // Where no simulator is registered, the manager goes on without a host object.
+                _app = GetEurekaByMoniker(monikerName);
+                _plugins = new List<IEurekaPlugin>();
+                _enabled_plugins = new List<bool>();
+                _plugin_path = Path.Combine(Path.GetDirectoryName(typeof(EurekaPluginManager).Assembly.Location), "Plugins");
+
+                if (Directory.Exists(_plugin_path))
+                {
+                    foreach (string assemblyPath in Directory.GetFiles(_plugin_path, "*.dll"))
+                        _enabled_plugins.Add(LoadPlugin(assemblyPath).Length != 0);
+                }
+                return 0;
+            }
+            catch (System.Exception)
+            {
+                return 1;
+            }
+        }
+
+        /// <summary>
         /// Returns a new instance of the first type that implements an interface named
         /// IEurekaPlugin, or null if none is found or loading fails.
         /// </summary>
