@@ -13,7 +13,6 @@ using IXVANOR.Cam.DataService.Contracts;
 using IXVANOR.Cam.GenericCamUI;
 using IXVANOR.External.Logger;
 using IXVANOR.Mapping.Tool.DataContracts.Models;
-using Prism.Unity;
 
 namespace ToolManager.Plugin
 {

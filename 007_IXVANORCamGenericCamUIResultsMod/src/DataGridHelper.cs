@@ -13,6 +13,7 @@ using IXVANOR.External.Data.Utilities.Extensions;
 using IXVANOR.External.Logger;
 using IXVANOR.GenericCam.TranslationResources;
 using IXVANOR.Mapping.Tool.DataContracts.Models;
+using Parameter = IXVANOR.CamPlugIn.ToolSearch.Contracts.Parameter;
 
 namespace IXVANOR.Cam.GenericCamUI.ResultsModule
 {

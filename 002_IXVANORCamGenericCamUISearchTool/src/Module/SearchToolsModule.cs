@@ -3,7 +3,8 @@ using IXVANOR.Cam.GenericCamUI.Constants;
 using IXVANOR.Cam.GenericCamUI.SearchToolsModule.Views;
 using Prism.Modularity;
 using Prism.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
 
 namespace IXVANOR.Cam.GenericCamUI.SearchToolsModule.Module
 {

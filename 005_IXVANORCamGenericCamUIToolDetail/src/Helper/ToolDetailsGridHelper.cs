@@ -8,7 +8,6 @@ namespace IXVANOR.Cam.GenericCamUI.ToolDetailsModule.Helper
     using IXVANOR.Cam.GenericCamUI.Context;
     using IXVANOR.CamPlugIn.ToolSearch.Contracts;
     using IXVANOR.Mapping.Tool.DataContracts.Models;
-    using IXVANOR.Mapping.Tool.DataContracts.Models.Extension;
 
     using IXVANORResources = IXVANOR.GenericCam.TranslationResources.GenericCamScreenResources;
 

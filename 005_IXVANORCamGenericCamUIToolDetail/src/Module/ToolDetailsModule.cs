@@ -1,6 +1,7 @@
 namespace IXVANOR.Cam.GenericCamUI.ToolDetailsModule.Module
 {
-    using Microsoft.Practices.Unity;
+    using Unity;
+    using Unity.Lifetime;
 
     using Prism.Modularity;
     using Prism.Regions;

@@ -119,6 +119,16 @@ namespace IXVANOR.Cam.GenericCamUI.ToolDetailsModule.Views
         private void AddDataBindings()
         {
             ToolDetailsDataGrid.DataSource = this._toolDetailsViewModel.ToolDetails;
+            // Mono's grid does not take columns added to a table it is bound to, so it is bound
+            // again whenever they change.
+            this._toolDetailsViewModel.ToolDetails.Columns.CollectionChanged += (sender, e) =>
+            {
+                ToolDetailsDataGrid.DataSource = null;
+                ToolDetailsDataGrid.DataSource = this._toolDetailsViewModel.ToolDetails;
+                if (ToolDetailsDataGrid.Columns.Contains("HiddenColumn"))
+                    ToolDetailsDataGrid.Columns["HiddenColumn"].Visible = false;
+                ToolDetailsDataGrid.AutoResizeColumns();
+            };
             // The spinner is docked over the grid and in front of it, so showing it while
             // IsLoading is true also hides the grid.
             this.LoadingCircle.DataBindings.Add(new Binding("Visible", this._toolDetailsViewModel, "IsLoading"));

@@ -12,7 +12,6 @@ using IXVANOR.Cam.GenericCamUI.Enums;
 using IXVANOR.Cam.GenericCamUI.Helpers;
 using IXVANOR.CamData.Repository.Contracts;
 using IXVANOR.External.Logger;
-using IXVANOR.External.Logger.Loggers;
 using IXVANOR.GenericCam.TranslationResources;
 using IXVANOR.Mapping.Tool.DataContracts.Filters;
 using IXVANOR.Mapping.Tool.DataContracts.Models;

@@ -1,0 +1,151 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Infrastructure;
+using IXVANOR.Cam.GenericCamUI;
+using IXVANOR.Cam.GenericCamUI.Context;
+using IXVANOR.Cam.GenericCamUI.ResultsModule.ViewModels;
+using IXVANOR.Cam.GenericCamUI.ToolDetailsModule.ViewModels;
+using IXVANOR.Mapping.Tool.DataContracts.Models;
+using Prism.Regions;
+using ToolManager.Plugin;
+using Xunit;
+
+namespace ToolManager.Tests
+{
+    /// <summary>
+    /// The tool manager as the bootstrapper builds it into its shell, driven through its views.
+    /// </summary>
+    public sealed class ToolManagerTests : IDisposable
+    {
+        private readonly ToolManagerForm _shell = new ToolManagerForm();
+        private readonly Bootstrapper _bootstrapper;
+        private readonly List<List<Tool>> _importedBatches = new List<List<Tool>>();
+
+        public ToolManagerTests()
+        {
+            // The views' UI-thread events and awaits come back through this thread's message queue.
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            _bootstrapper = new Bootstrapper(_shell, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ToolManager.Plugin.dll"), Thread.CurrentThread.CurrentUICulture);
+            _bootstrapper.Run();
+            _bootstrapper.ImportSelectedToolsAtOnceHandler = tools =>
+            {
+                _importedBatches.Add(tools);
+                return true;
+            };
+            _shell.Show();
+        }
+
+        private ResultsViewModel Results => (ResultsViewModel)((IWinFormDataContext)View(_shell.ResultsPanel)).GetViewModel();
+
+        private ToolDetailsViewModel ToolDetails => (ToolDetailsViewModel)((IWinFormDataContext)View(_shell.ToolDetailsPanel)).GetViewModel();
+
+        private GenericCamContext Context => Results.GenericCamContext;
+
+        [Fact]
+        public void SearchFillsTheResultsWithTheToolsOfTheConfiguredClass()
+        {
+            Search();
+
+            Assert.Equal(new[] { "EM-1001", "EM-1002" }, ResultIds());
+            Assert.Equal("Imperial", Results.Result.Rows[1]["IXVANORUnitSystem"]);
+            Assert.Equal(72.5, Results.Result.Rows[0]["OverallLength"]);
+        }
+
+        [Fact]
+        public void SelectingAResultShowsTheToolsDetails()
+        {
+            Search();
+
+            SelectRows(0);
+
+            WaitFor(() => ToolDetails.ToolDetails.Rows.Count > 0);
+            Assert.Equal("EM-1001", Context.ActiveTool.Id);
+            Assert.Contains(ToolDetails.ToolDetails.Rows.Cast<DataRow>(), r => (string)r["Parameter"] == "Diameter" && (string)r["Value"] == "10");
+        }
+
+        [Fact]
+        public void ImportingTheActiveToolHandsItToTheImportHandlerOnce()
+        {
+            // EM-1001 has a state without a note, so it is imported without asking.
+            Search();
+            SelectRows(0);
+            WaitFor(() => Context.ActiveTool != null);
+
+            Click(View(_shell.NavigationPanel));
+
+            var batch = Assert.Single(_importedBatches);
+            Assert.Equal("EM-1001", Assert.Single(batch).Id);
+        }
+
+        [Fact]
+        public void TheCultureArgumentSetsTheThreadCultures()
+        {
+            var culture = Thread.CurrentThread.CurrentCulture;
+            var bootstrapper = new ToolManagerBootstrapper();
+            bootstrapper.SetCultureName("de-DE");
+
+            // Under the test host the plug-in's .config is not beside the entry assembly, so
+            // Initialize stops there, after it has set the cultures.
+            Assert.ThrowsAny<Exception>(() => bootstrapper.Initialize());
+
+            Assert.Equal("de", Thread.CurrentThread.CurrentUICulture.Name);
+            Assert.Equal("de", Thread.CurrentThread.CurrentCulture.Name);
+            bootstrapper.ToolManagerForm.Dispose();
+            Thread.CurrentThread.CurrentCulture = Thread.CurrentThread.CurrentUICulture = culture;
+        }
+
+        public void Dispose()
+        {
+            _bootstrapper.Dispose();
+            SynchronizationContext.SetSynchronizationContext(null);
+        }
+
+        internal static void WaitFor(Func<bool> condition)
+        {
+            var until = DateTime.Now.AddSeconds(10);
+            while (!condition() && DateTime.Now < until)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Assert.True(condition());
+        }
+
+        private void Search()
+        {
+            Click(View(_shell.SearchToolsPanel));
+            WaitFor(() => !Results.IsLoading && Results.Result.Rows.Count > 0);
+        }
+
+        private void SelectRows(params int[] rows)
+        {
+            var grid = View(_shell.ResultsPanel).Controls.OfType<DataGridView>().Single();
+            WaitFor(() => grid.Rows.Count > 0);
+            foreach (var row in rows)
+            {
+                grid.CurrentCell = grid.Rows[row].Cells[0];
+                grid.Rows[row].Selected = true;
+            }
+        }
+
+        private string[] ResultIds()
+        {
+            return Results.Result.Rows.Cast<DataRow>().Select(r => (string)r["IXVANORToolId"]).ToArray();
+        }
+
+        private static void Click(Control view)
+        {
+            view.Controls.OfType<Button>().Single().PerformClick();
+        }
+
+        private static Control View(Control region)
+        {
+            return region.Controls[0];
+        }
+    }
+}
