@@ -111,8 +111,8 @@ namespace IXVANOR.Cam.GenericCamUI.ResultsModule.Views
             foreach (DataGridViewRow row in _resultsDataGrid.SelectedRows)
                 _resultsViewModel.AddSelectedToolId(GetToolId(row), GetListPosition(row));
 
-            var current = _resultsDataGrid.CurrentRow ?? _resultsDataGrid.SelectedRows[0];
-            _resultsViewModel.ToolSelected(GetToolId(current), GetListPosition(current));
+            var selected = _resultsDataGrid.SelectedRows[0];
+            _resultsViewModel.ToolSelected(GetToolId(selected), GetListPosition(selected));
         }
 
         private static string GetToolId(DataGridViewRow row)

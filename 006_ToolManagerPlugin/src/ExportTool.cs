@@ -47,7 +47,9 @@ namespace ToolManager.Plugin
                 _importToolHelper.ImportTool(tool, _config);
             }
 
-            this.Close();
+            // Closed once Shown has returned: under a window manager, Mono ignores a close of a
+            // dialog from within its own Shown event.
+            this.BeginInvoke(new System.Action(this.Close));
         }
 
         /// <summary>

@@ -7,9 +7,12 @@ using System.Threading;
 using System.Windows.Forms;
 using Infrastructure;
 using IXVANOR.Cam.GenericCamUI;
+using IXVANOR.Cam.DataService.Contracts;
 using IXVANOR.Cam.GenericCamUI.Context;
+using IXVANOR.Cam.GenericCamUI.Enums;
 using IXVANOR.Cam.GenericCamUI.ResultsModule.ViewModels;
 using IXVANOR.Cam.GenericCamUI.ToolDetailsModule.ViewModels;
+using IXVANOR.Mapping.Tool.DataContracts.Filters;
 using IXVANOR.Mapping.Tool.DataContracts.Models;
 using Prism.Regions;
 using ToolManager.Plugin;
@@ -83,6 +86,69 @@ namespace ToolManager.Tests
         }
 
         [Fact]
+        public void TheToolListSearchListsTheToolMapsWithTheirListValues()
+        {
+            Context.ToolManagerSearchMode = ToolManagerSearchMode.ToolListFilterSearch;
+
+            Search();
+
+            // One row per tool map; the new tool is left out, the unknown tool map stays.
+            var rows = Results.Result.Rows.Cast<DataRow>().ToDictionary(r => (int)r["IXVANORListPosition"]);
+            Assert.Equal(new[] { 1, 2, 3, 5 }, rows.Keys.OrderBy(p => p));
+            Assert.False(Results.LoadedToolList.Single(t => t.Tool.Id == "TM-9999").IsAvailable);
+            // Position 5 holds the list's values of index 0, converted to the columns' types.
+            Assert.Equal("EM-1001", rows[5]["IXVANORToolId"]);
+            Assert.Equal("T12", rows[5]["IXVANORPocket"]);
+            Assert.Equal(72.4, rows[5]["IXVANORLengthOffset"]);
+            Assert.Equal(DBNull.Value, rows[3]["IXVANORLengthOffset"]);
+        }
+
+        [Fact]
+        public void SelectingAToolListRowLoadsTheToolMergedWithItsListPosition()
+        {
+            Context.ToolManagerSearchMode = ToolManagerSearchMode.ToolListFilterSearch;
+            Search();
+
+            SelectRows(RowOfListPosition(5));
+
+            WaitFor(() => Context.ActiveTool != null);
+            Assert.Equal("EM-1001", Context.ActiveTool.Id);
+            Assert.Equal("T12", Context.ActiveTool.Parameters.Single(p => p.Id == "IXVANORPocket").Values.Single().Value);
+        }
+
+        [Fact]
+        public void ImportingSeveralSelectedToolsHandsThemToTheImportHandlerAsOneBatch()
+        {
+            Context.ToolManagerSearchMode = ToolManagerSearchMode.ToolListFilterSearch;
+            Context.ToolSelectionMode = ToolSelectionMode.Multiple;
+            Search();
+            View(_shell.ResultsPanel).Controls.OfType<DataGridView>().Single().MultiSelect = true;
+            SelectRows(RowOfListPosition(1), RowOfListPosition(2));
+
+            Click(View(_shell.NavigationPanel));
+
+            WaitFor(() => _importedBatches.Count == 1);
+            var batch = _importedBatches.Single();
+            Assert.Equal(new[] { "DR-2001", "EM-1001" }, batch.Select(t => t.Id).OrderBy(id => id));
+            Assert.Equal("T1", batch.Single(t => t.Id == "EM-1001").Parameters.Single(p => p.Id == "IXVANORPocket").Values.Single().Value);
+        }
+
+        [Fact]
+        public void QueryToolByCamClassGivesTheIdsOfTheMatchingTools()
+        {
+            var bootstrapper = new TestToolManagerBootstrapper();
+
+            var ids = bootstrapper.QueryToolByCamClass(new RequestFilter
+            {
+                ClassId = "EndMill",
+                ParameterFilters = new List<ParameterFilter> { new ParameterFilter { ParameterId = "FluteCount", Value = "2" } }
+            });
+
+            Assert.Equal(new[] { "EM-1002" }, ids);
+            bootstrapper.UnLoad();
+        }
+
+        [Fact]
         public void TheCultureArgumentSetsTheThreadCultures()
         {
             var culture = Thread.CurrentThread.CurrentCulture;
@@ -126,11 +192,15 @@ namespace ToolManager.Tests
         {
             var grid = View(_shell.ResultsPanel).Controls.OfType<DataGridView>().Single();
             WaitFor(() => grid.Rows.Count > 0);
+            grid.ClearSelection();
             foreach (var row in rows)
-            {
-                grid.CurrentCell = grid.Rows[row].Cells[0];
                 grid.Rows[row].Selected = true;
-            }
+        }
+
+        private int RowOfListPosition(int listPosition)
+        {
+            var grid = View(_shell.ResultsPanel).Controls.OfType<DataGridView>().Single();
+            return grid.Rows.Cast<DataGridViewRow>().Single(r => (int)((DataRowView)r.DataBoundItem)["IXVANORListPosition"] == listPosition).Index;
         }
 
         private string[] ResultIds()
@@ -146,6 +216,21 @@ namespace ToolManager.Tests
         private static Control View(Control region)
         {
             return region.Controls[0];
+        }
+    }
+
+    /// <summary>
+    /// Under the test host the entry assembly is not the program, so the plug-in is built here as
+    /// Initialize builds it, from the plug-in beside the tests.
+    /// </summary>
+    internal class TestToolManagerBootstrapper : ToolManagerBootstrapper
+    {
+        public override void Initialize()
+        {
+            if (ToolManagerBootstrapper != null) return;
+            ToolManagerBootstrapper = new Bootstrapper(ToolManagerForm, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ToolManager.Plugin.dll"), Thread.CurrentThread.CurrentUICulture);
+            ToolManagerBootstrapper.Run();
+            CamDataRepository = ToolManagerBootstrapper.GetCamDataRepository();
         }
     }
 }
