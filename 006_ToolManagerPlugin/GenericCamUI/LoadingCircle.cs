@@ -15,7 +15,6 @@ namespace IXVANOR.Cam.GenericCamUI.UserControls
         public enum StylePresets
         {
             MacOSX,
-            Firefox,
             Custom
         }
 
@@ -80,8 +79,6 @@ namespace IXVANOR.Cam.GenericCamUI.UserControls
                 _stylePreset = value;
                 if (value == StylePresets.MacOSX)
                     SetSpokes(12, 2, 5, 11);
-                else if (value == StylePresets.Firefox)
-                    SetSpokes(9, 4, 6, 7);
             }
         }
 
