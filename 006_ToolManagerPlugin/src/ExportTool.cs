@@ -47,9 +47,8 @@ namespace ToolManager.Plugin
                 _importToolHelper.ImportTool(tool, _config);
             }
 
-            // Closed once Shown has returned: under a window manager, Mono ignores a close of a
-            // dialog from within its own Shown event.
-            this.BeginInvoke(new System.Action(this.Close));
+            // Setting the result ends the modal run and closes the dialog, under a window manager too.
+            this.DialogResult = DialogResult.OK;
         }
 
         /// <summary>

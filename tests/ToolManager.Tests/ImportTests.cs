@@ -33,6 +33,25 @@ namespace ToolManager.Tests
         }
 
         [Fact]
+        public async Task TheProgressDialogImportsItsToolsAndEndsItsModalRun()
+        {
+            var repository = new FileCamDataRepository(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CamData"));
+            var tool = await repository.GetToolAsync("EM-1002");
+            File.Delete(Path.Combine(PickUpFolder, "EM-1002"));
+
+            using (var exportTool = new ExportTool(new List<Tool> { tool }, new ImportToolHelper(repository), null))
+            using (var fallback = new System.Windows.Forms.Timer { Interval = 20000 })
+            {
+                // Should the dialog not end its own run, this closes it and the result is Cancel.
+                fallback.Tick += (sender, e) => exportTool.Close();
+                fallback.Start();
+
+                Assert.Equal(System.Windows.Forms.DialogResult.OK, exportTool.ShowDialog());
+            }
+            Assert.True(File.Exists(Path.Combine(PickUpFolder, "EM-1002")));
+        }
+
+        [Fact]
         public void TheToolXmlTurnsDecimalCommasIntoDotsAndKeysRowsByValueIndex()
         {
             var tool = new Tool
