@@ -14,7 +14,7 @@ namespace ToolManager.Tests
 {
     public class ImportTests
     {
-        private static readonly string PickUpFolder = Path.Combine(Path.GetTempPath(), "Dorlerex", "IXVANOR2Eureka");
+        internal static readonly string PickUpFolder = Path.Combine(Path.GetTempPath(), "Dorlerex", "IXVANOR2Eureka");
 
         [Fact]
         public async Task ImportingASampleToolPutsItsFilesAndItsXmlIntoThePickUpFolder()
@@ -30,25 +30,6 @@ namespace ToolManager.Tests
             Assert.Equal("Metric", toolElement.Element("units").Value);
             Assert.Equal("72.5", toolElement.Element("OverallLength").Value);
             Assert.Equal(2, toolElement.Element("SpeedsAndFeeds").Elements("FeedSpeedDataSet").Count());
-        }
-
-        [Fact]
-        public async Task TheProgressDialogImportsItsToolsAndEndsItsModalRun()
-        {
-            var repository = new FileCamDataRepository(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CamData"));
-            var tool = await repository.GetToolAsync("EM-1002");
-            File.Delete(Path.Combine(PickUpFolder, "EM-1002"));
-
-            using (var exportTool = new ExportTool(new List<Tool> { tool }, new ImportToolHelper(repository), null))
-            using (var fallback = new System.Windows.Forms.Timer { Interval = 20000 })
-            {
-                // Should the dialog not end its own run, this closes it and the result is Cancel.
-                fallback.Tick += (sender, e) => exportTool.Close();
-                fallback.Start();
-
-                Assert.Equal(System.Windows.Forms.DialogResult.OK, exportTool.ShowDialog());
-            }
-            Assert.True(File.Exists(Path.Combine(PickUpFolder, "EM-1002")));
         }
 
         [Fact]

@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using CamDataServer;
 using Infrastructure;
 using IXVANOR.Cam.GenericCamUI;
 using IXVANOR.Cam.DataService.Contracts;
@@ -131,6 +132,26 @@ namespace ToolManager.Tests
             var batch = _importedBatches.Single();
             Assert.Equal(new[] { "DR-2001", "EM-1001" }, batch.Select(t => t.Id).OrderBy(id => id));
             Assert.Equal("T1", batch.Single(t => t.Id == "EM-1001").Parameters.Single(p => p.Id == "IXVANORPocket").Values.Single().Value);
+        }
+
+        [Fact]
+        public void TheProgressDialogImportsItsToolsAndEndsItsModalRun()
+        {
+            var repository = new FileCamDataRepository(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CamData"));
+            // No await: the dialog must run its modal loop on the thread of the other window tests.
+            var tool = repository.GetToolAsync("EM-1002").Result;
+            File.Delete(Path.Combine(ImportTests.PickUpFolder, "EM-1002"));
+
+            using (var exportTool = new ExportTool(new List<Tool> { tool }, new ImportToolHelper(repository), null))
+            using (var fallback = new System.Windows.Forms.Timer { Interval = 20000 })
+            {
+                // Should the dialog not end its own run, this closes it and the result is Cancel.
+                fallback.Tick += (sender, e) => exportTool.Close();
+                fallback.Start();
+
+                Assert.Equal(DialogResult.OK, exportTool.ShowDialog());
+            }
+            Assert.True(File.Exists(Path.Combine(ImportTests.PickUpFolder, "EM-1002")));
         }
 
         [Fact]
