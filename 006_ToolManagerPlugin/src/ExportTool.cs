@@ -1,15 +1,18 @@
+using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Configuration;
+using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
+using IXVANOR.External.Logger;
 using IXVANOR.Mapping.Tool.DataContracts.Models;
 
 namespace ToolManager.Plugin
 {
     /// <summary>
     /// Modal progress dialog that imports the given tools one after another on the UI thread and
-    /// then closes itself.
+    /// then closes itself; a failed import is logged, ends the imports and closes it with Abort.
     /// </summary>
     public class ExportTool : Form
     {
@@ -37,18 +40,27 @@ namespace ToolManager.Plugin
 
         /// <summary>
         /// The work runs in Shown, so the dialog is painted before the imports block the UI thread.
-        /// The form closes only after the loop has finished.
+        /// The form closes only after the loop has finished or an import has thrown.
         /// </summary>
         private void ExportTool_Shown(object sender, System.EventArgs e)
         {
-            foreach(var tool in _tools)
+            try
             {
-                progressBar1.PerformStep(); // increment progress bar
-                _importToolHelper.ImportTool(tool, _config);
-            }
+                foreach(var tool in _tools)
+                {
+                    progressBar1.PerformStep(); // increment progress bar
+                    _importToolHelper.ImportTool(tool, _config);
+                }
 
-            // Setting the result ends the modal run and closes the dialog, under a window manager too.
-            this.DialogResult = DialogResult.OK;
+                // Setting the result ends the modal run and closes the dialog, under a window manager too.
+                this.DialogResult = DialogResult.OK;
+            }
+            catch (Exception exception)
+            {
+                // A failed import ends the run as well, so the dialog without a control box closes.
+                Logger.WriteLine(TraceEventType.Error, "Failed to import tool \n " + exception.Message);
+                this.DialogResult = DialogResult.Abort;
+            }
         }
 
         /// <summary>

@@ -155,6 +155,23 @@ namespace ToolManager.Tests
         }
 
         [Fact]
+        public void TheProgressDialogEndsItsModalRunWhenAnImportFails()
+        {
+            var repository = new FileCamDataRepository(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CamData"));
+            // The repository holds no files for this asset, so its import throws.
+            var tool = new Tool { Id = "NO-FILES", AssetId = "A-NO-FILES" };
+
+            using (var exportTool = new ExportTool(new List<Tool> { tool }, new ImportToolHelper(repository), null))
+            using (var fallback = new System.Windows.Forms.Timer { Interval = 20000 })
+            {
+                fallback.Tick += (sender, e) => exportTool.Close();
+                fallback.Start();
+
+                Assert.Equal(DialogResult.Abort, exportTool.ShowDialog());
+            }
+        }
+
+        [Fact]
         public void QueryToolByCamClassGivesTheIdsOfTheMatchingTools()
         {
             var bootstrapper = new TestToolManagerBootstrapper();

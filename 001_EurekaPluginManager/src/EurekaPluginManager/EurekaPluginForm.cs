@@ -105,13 +105,14 @@ namespace EurekaPluginManager
                     // Change the parent and style after it's realized, all at once.
                     //
                     int nStyle = Module1.GetWindowLongA(localHWnd, -16 /*GWL_STYLE*/);
-                    nStyle |= 0x00800000;/*WS_BORDER*/
-                    nStyle |= 0x00400000;/*WS_DLGFRAME*/
-                    nStyle |= 0x00080000;/*WS_SYSMENU*/
-                    nStyle |= 0x00040000;/*WS_THICKFRAME*/
-                    nStyle |= 0x00020000;/*WS_MINIMIZEBOX*/
-                    nStyle |= 0x00010000;/*WS_MAXIMIZEBOX*/
-                    // 16 added to every flag is one visible frame; the style is written before
+                    nStyle &= ~0x00800000;/*WS_BORDER*/
+                    nStyle &= ~0x00400000;/*WS_DLGFRAME*/
+                    nStyle &= ~0x00080000;/*WS_SYSMENU*/
+                    nStyle &= ~0x00040000;/*WS_THICKFRAME*/
+                    nStyle &= ~0x00020000;/*WS_MINIMIZEBOX*/
+                    nStyle &= ~0x00010000;/*WS_MAXIMIZEBOX*/
+                    nStyle |= 0x40000000;/*WS_CHILD*/
+                    // The frame flags are cleared and the child flag set; the style is written before
                     // SetParent so the window is reparented in its final form.
                     Module1.SetWindowLongA(localHWnd, -16 /*GWL_STYLE*/, nStyle);
                     Module1.SetParent(localHWnd, hMainWnd);
