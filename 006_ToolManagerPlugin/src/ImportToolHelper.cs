@@ -33,9 +33,10 @@ namespace ToolManager.Plugin
         {
             // Start wait cursor
             Cursor.Current = Cursors.WaitCursor;
-            var fileStream = _camDataRepository.GetFilePackage(tool.AssetId);
             // The usings dispose in reverse order: the temporary folder is deleted first, then the
-            // zip is closed. The unpacked files exist only while DoImportTool runs.
+            // zip and the package stream are closed. The unpacked files exist only while
+            // DoImportTool runs.
+            using (var fileStream = _camDataRepository.GetFilePackage(tool.AssetId))
             using (var zip = ZipFile.Read(fileStream))
             using (var workingDirectory = new TemporaryDirectory())
             {

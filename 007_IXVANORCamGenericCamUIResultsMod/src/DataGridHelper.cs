@@ -80,7 +80,7 @@ namespace IXVANOR.Cam.GenericCamUI.ResultsModule
         private void ConfigureColumnsForToolClassParameters(DataTable table, string toolClassFilter, Dictionary<string, string> headerTexts)
         {
             // An unknown or empty toolClassFilter finds no class and adds no columns; the match
-            // ignores case here but not in FillGrid.
+            // ignores case, as in FillGrid.
             var toolClass = _genericCamContext.LoadedToolClasses.FirstOrDefault(p => string.Equals(p.Id, toolClassFilter, StringComparison.OrdinalIgnoreCase));
 
             if (toolClass is { Parameters: not null } && toolClass.Parameters.Any())
@@ -106,11 +106,10 @@ namespace IXVANOR.Cam.GenericCamUI.ResultsModule
 
                     ConfigurateColumns(table, toolClassFilter, headertexts);
 
-                    // This match is case-sensitive, unlike ConfigureColumnsForToolClassParameters,
-                    // so a filter differing only in case gets columns but no values for class
-                    // parameters.
+                    // This match ignores case, as in ConfigureColumnsForToolClassParameters, so the
+                    // class parameter columns that were built also get their values.
                     var toolClassParameterIds = _genericCamContext.LoadedToolClasses
-                        .Where(c => c.Id.Equals(toolClassFilter))
+                        .Where(c => c.Id.Equals(toolClassFilter, StringComparison.OrdinalIgnoreCase))
                         .SelectMany(c => c.Parameters)
                         .Where(p => p.ColumnType == ColumnType.ResultsIncludedInGrid).Select(p => p.Id)
                         .ToList();

@@ -26,83 +26,91 @@ namespace EurekaAccess
             // of the same tool overwrites it.
             var path = Path.Combine(folderPath, toolId);
             var writer = new XmlTextWriter(path, Encoding.UTF8);
-            writer.Formatting = Formatting.Indented;
-
-            writer.WriteStartDocument(false);
-            writer.WriteComment("XML Export for Tool: " + toolId);
-            writer.WriteComment("CAM ClassID   : " + toolClassId);
-            writer.WriteComment("CAM GroupID   : " + toolGroupId);
-            writer.WriteStartElement("ToolImport");
-            writer.WriteAttributeString("xmlns:xsi", "http://www.w3.org/2001/XMLSchema-instance");
-            writer.WriteAttributeString("xmlns:xsd", "http://www.w3.org/2001/XMLSchema");
-            writer.WriteStartElement("tools");
-            writer.WriteStartElement("ToolSerializer");
-            writer.WriteAttributeString("type", "CAM.ToolImport." + toolClassId);
-            writer.WriteStartElement(toolClassId);
-
-            var unit = "Metric";
-            if (tool.UnitOfMeasure == UnitOfMeasure.Imperial) unit = "Imperial";
-            writer.WriteElementString("units", unit);
-
-            // Every parameter not marked as speeds and feeds is written as a geometry element,
-            // whatever its category.
-            foreach (var p in tool.Parameters)
-                if (p.Category == Category.SpeedsAndFeeds)
-                    parameterListSpeedsAndFeeds.Add(p);
-                else
-                    parameterListGeometry.Add(p);
-
-            foreach (var p in parameterListGeometry)
-            foreach (var pv in p.Values)
-                if (pv.Value != null)
-                {
-                    var value = pv.Value.ToString();
-                    // Only values that parse as decimals under the current culture get commas
-                    // turned into dots, e.g. "12,5" becomes "12.5". Other text keeps its commas.
-                    if (decimal.TryParse(value, out _))
-                        value = value.Replace(",", ".");
-                    // The parameter id becomes the element name, so it must be a valid XML name or
-                    // the writer throws.
-                    writer.WriteElementString(p.Id, value);
-                }
-
-            var toolTechnoTable = new DataTable();
-            GetToolTechnoTable(ref toolTechnoTable, parameterListSpeedsAndFeeds);
-            writer.WriteStartElement("SpeedsAndFeeds");
-            for (var row = 0; row < toolTechnoTable.Rows.Count; row++)
+            try
             {
-                writer.WriteStartElement("FeedSpeedDataSet");
-                for (var col = 0; col < toolTechnoTable.Columns.Count; col++)
-                {
-                    var columnName = toolTechnoTable.Columns[col].ColumnName;
-                    var firstCell = toolTechnoTable.Rows[row][col].ToString();
-                    if (columnName == "Key")
-                    {
-                        writer.WriteAttributeString(columnName, firstCell);
-                        // With the default of -1 no data set is marked as selected, since row keys
-                        // start at 0.
-                        if (firstCell == selectedTechnoIndexKey.ToString())
-                            writer.WriteAttributeString("selected", "true");
-                    }
+                writer.Formatting = Formatting.Indented;
+
+                writer.WriteStartDocument(false);
+                writer.WriteComment("XML Export for Tool: " + toolId);
+                writer.WriteComment("CAM ClassID   : " + toolClassId);
+                writer.WriteComment("CAM GroupID   : " + toolGroupId);
+                writer.WriteStartElement("ToolImport");
+                writer.WriteAttributeString("xmlns:xsi", "http://www.w3.org/2001/XMLSchema-instance");
+                writer.WriteAttributeString("xmlns:xsd", "http://www.w3.org/2001/XMLSchema");
+                writer.WriteStartElement("tools");
+                writer.WriteStartElement("ToolSerializer");
+                writer.WriteAttributeString("type", "CAM.ToolImport." + toolClassId);
+                writer.WriteStartElement(toolClassId);
+
+                var unit = "Metric";
+                if (tool.UnitOfMeasure == UnitOfMeasure.Imperial) unit = "Imperial";
+                writer.WriteElementString("units", unit);
+
+                // Every parameter not marked as speeds and feeds is written as a geometry element,
+                // whatever its category.
+                foreach (var p in tool.Parameters)
+                    if (p.Category == Category.SpeedsAndFeeds)
+                        parameterListSpeedsAndFeeds.Add(p);
                     else
+                        parameterListGeometry.Add(p);
+
+                foreach (var p in parameterListGeometry)
+                foreach (var pv in p.Values)
+                    if (pv.Value != null)
                     {
-                        writer.WriteElementString(columnName, firstCell);
+                        var value = pv.Value.ToString();
+                        // Only values that parse as decimals under the current culture get commas
+                        // turned into dots, e.g. "12,5" becomes "12.5". Other text keeps its commas.
+                        if (decimal.TryParse(value, out _))
+                            value = value.Replace(",", ".");
+                        // The parameter id becomes the element name, so it must be a valid XML name or
+                        // the writer throws.
+                        writer.WriteElementString(p.Id, value);
                     }
+
+                var toolTechnoTable = new DataTable();
+                GetToolTechnoTable(ref toolTechnoTable, parameterListSpeedsAndFeeds);
+                writer.WriteStartElement("SpeedsAndFeeds");
+                for (var row = 0; row < toolTechnoTable.Rows.Count; row++)
+                {
+                    writer.WriteStartElement("FeedSpeedDataSet");
+                    for (var col = 0; col < toolTechnoTable.Columns.Count; col++)
+                    {
+                        var columnName = toolTechnoTable.Columns[col].ColumnName;
+                        var firstCell = toolTechnoTable.Rows[row][col].ToString();
+                        if (columnName == "Key")
+                        {
+                            writer.WriteAttributeString(columnName, firstCell);
+                            // With the default of -1 no data set is marked as selected, since row keys
+                            // start at 0.
+                            if (firstCell == selectedTechnoIndexKey.ToString())
+                                writer.WriteAttributeString("selected", "true");
+                        }
+                        else
+                        {
+                            writer.WriteElementString(columnName, firstCell);
+                        }
+                    }
+
+                    writer.WriteEndElement();
                 }
 
                 writer.WriteEndElement();
+
+                // These four calls close, in order, the class element, ToolSerializer, tools and
+                // ToolImport.
+                writer.WriteEndElement();
+                writer.WriteEndElement();
+                writer.WriteEndElement();
+                writer.WriteEndElement();
+                writer.Flush();
             }
-
-            writer.WriteEndElement();
-
-            // These four calls close, in order, the class element, ToolSerializer, tools and
-            // ToolImport.
-            writer.WriteEndElement();
-            writer.WriteEndElement();
-            writer.WriteEndElement();
-            writer.WriteEndElement();
-            writer.Flush();
-            writer.Close();
+            finally
+            {
+                // Closing in finally releases the file also when a write throws partway, for
+                // example on a parameter id that is not a valid XML name.
+                writer.Close();
+            }
 
             Logger.WriteLine(System.Diagnostics.TraceEventType.Information, "XML Path: " + path);
             return path;

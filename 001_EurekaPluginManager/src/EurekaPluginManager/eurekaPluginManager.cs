@@ -55,10 +55,7 @@ namespace EurekaPluginManager
 				@enum = null;
 				rot_table.EnumRunning(out @enum);
 				if (@enum == null)
-				{
-					Marshal.ReleaseComObject(rot_table);
 					return null;
-				}
 
 				@enum.Reset();
 
@@ -72,6 +69,12 @@ namespace EurekaPluginManager
 				// Gets one moniker per call; a non-zero result means the list is done.
 				while (@enum.Next(1, mon_list, cElt) == 0)
 				{
+					// Each moniker is released once the next one is fetched; the finally releases
+					// the last one.
+					if (pmk != null)
+						Marshal.ReleaseComObject(pmk);
+					pmk = mon_list[0];
+
 					bctx = null;
 					Module1.CreateBindCtx(0, ref bctx);
 
@@ -93,7 +96,6 @@ namespace EurekaPluginManager
 						if (r != 0)
 							_unk=null;
 
-						Marshal.ReleaseComObject(rot_table);
 						// Throws InvalidCastException if the registered object is not a
 						// Eureka.Application; the catch then turns it into null.
 						EurekaApp = (Eureka.Application)_unk;
@@ -106,6 +108,16 @@ namespace EurekaPluginManager
 			{
 				// Проблемы
 				return null;
+			}
+			finally
+			{
+				// The table, its enumerator and the last moniker are released on every path.
+				if (pmk != null)
+					Marshal.ReleaseComObject(pmk);
+				if (@enum != null)
+					Marshal.ReleaseComObject(@enum);
+				if (rot_table != null)
+					Marshal.ReleaseComObject(rot_table);
 			}
 			return null;
 		}
@@ -179,11 +191,11 @@ namespace EurekaPluginManager
 				Assembly plugin_assembly = Assembly.Load(file_block);
 				Module[] list =plugin_assembly.GetModules();
 
-				for (int i = 0; i < list.Length; ++i)
+				for (int i = 0; i < list.Length && plugin_type == null; ++i)
 				{
 					Type []all_module_types = list[i].GetTypes();
 
-					for(int j=0; j<all_module_types.Length; ++j)
+					for(int j=0; j<all_module_types.Length && plugin_type == null; ++j)
 					{
 						Type []all_implemented_interfaces=all_module_types[j].GetInterfaces();
 		
@@ -194,8 +206,8 @@ namespace EurekaPluginManager
 							if (all_implemented_interfaces[k].Name.Equals(interface_name))
 							{
 								plugin_type = all_module_types[j];
-								// Leaves only the interface loop; scanning goes on, so a later
-								// matching type replaces this one.
+								// Leaves the interface loop; the type and module loops stop once a
+								// type is found, so the first matching type is kept.
 								break;
 							}
 						}

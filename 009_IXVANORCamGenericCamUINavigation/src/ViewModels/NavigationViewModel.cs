@@ -79,12 +79,16 @@ namespace IXVANOR.Cam.GenericCamUI.NavigationModule.ViewModels
                         {
                             tool = await _camDataRepository.GetToolAsync(toolId.Item1);
                         }
+                        // A tool that was not loaded is reported below like one whose import
+                        // throws, and neither goes into the batch.
+                        if (tool == null)
+                            throw new InvalidOperationException("The tool " + toolId.Item1 + " was not loaded");
                         // The status-note check always uses Item1, even when a mapped tool was
                         // loaded.
                         if (CheckForToolStatusNote(toolId.Item1))
                         {
-                            toolsToBeTransferred.Add(tool);
                             _importToolService.ImportTool(tool);
+                            toolsToBeTransferred.Add(tool);
                         }
                     }
                     catch (Exception e)
