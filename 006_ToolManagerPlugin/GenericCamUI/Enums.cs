@@ -1,18 +1,13 @@
 namespace IXVANOR.Cam.GenericCamUI.Enums
 {
     /// <summary>
-    /// How the search button searches. The views name one mode several ways; each name of a mode
-    /// has that mode's one value.
+    /// How the search button searches.
     /// </summary>
     public enum ToolManagerSearchMode
     {
         FilterSearch,
-        FilteredSearch = FilterSearch,
         IdSearch,
-        ListSearch,
-        ToolListFilterSearch = ListSearch,
-        ToolListFilter = ListSearch,
-        MagazineMapping = ListSearch,
+        ToolListFilterSearch,
         LoadedTool
     }
 

@@ -39,7 +39,7 @@ namespace IXVANOR.Cam.GenericCamUI.ResultsModule
                     // In tool list mode the general parameters and the tool list parameters are
                     // merged into one sequence, so columns from both classes are ordered together
                     // by SortOrder.
-                    if (_genericCamContext.ToolManagerSearchMode.Equals(ToolManagerSearchMode.ToolListFilter))
+                    if (_genericCamContext.ToolManagerSearchMode.Equals(ToolManagerSearchMode.ToolListFilterSearch))
                     {
                         var param = _genericCamContext.LoadedToolClasses
                             .Where(c => c.Id.Equals("GeneralParameters", StringComparison.OrdinalIgnoreCase)
@@ -176,7 +176,7 @@ namespace IXVANOR.Cam.GenericCamUI.ResultsModule
                 // definitions, and the catch in FillGrid then aborts the whole fill.
                 row["IXVANORToolId"] = extendedTool.Tool.Id;
 
-                if (_genericCamContext.ToolManagerSearchMode.Equals(ToolManagerSearchMode.ToolListFilter))
+                if (_genericCamContext.ToolManagerSearchMode.Equals(ToolManagerSearchMode.ToolListFilterSearch))
                 {
                     FillToolListFilterRow(table, extendedTool, row);
                 }

@@ -118,9 +118,9 @@ namespace ToolManager.Tests
         }
 
         [Theory]
-        [InlineData(ToolManagerSearchMode.FilteredSearch, "UpdateParameterFilters RenewResultsView ClearDrawingView ClearToolDetailsView")]
+        [InlineData(ToolManagerSearchMode.FilterSearch, "UpdateParameterFilters RenewResultsView ClearDrawingView ClearToolDetailsView")]
         [InlineData(ToolManagerSearchMode.IdSearch, "StartToolIdSearch")]
-        [InlineData(ToolManagerSearchMode.ListSearch, "UpdateToolListFilters ClearRegions StartToolListSearch")]
+        [InlineData(ToolManagerSearchMode.ToolListFilterSearch, "UpdateToolListFilters ClearRegions StartToolListSearch")]
         [InlineData(ToolManagerSearchMode.LoadedTool, "")]
         public void TheSearchButtonPublishesTheEventsOfItsMode(ToolManagerSearchMode mode, string expected)
         {

@@ -33,7 +33,7 @@ namespace IXVANOR.Cam.GenericCamUI.SearchToolsModule.ViewModels
         /// </summary>
         public void SearchButtonClicked()
         {
-            if (_genericCamContext.ToolManagerSearchMode.Equals(ToolManagerSearchMode.FilteredSearch))
+            if (_genericCamContext.ToolManagerSearchMode.Equals(ToolManagerSearchMode.FilterSearch))
             {
                 // normal search with optional parameter search-filters
                 _eventAggregator.GetEvent<UpdateParameterFiltersEvent>().Publish();
@@ -50,7 +50,7 @@ namespace IXVANOR.Cam.GenericCamUI.SearchToolsModule.ViewModels
                 // id search only
                 _eventAggregator.GetEvent<StartToolIdSearchEvent>().Publish();
             }
-            else if (_genericCamContext.ToolManagerSearchMode.Equals(ToolManagerSearchMode.ListSearch))
+            else if (_genericCamContext.ToolManagerSearchMode.Equals(ToolManagerSearchMode.ToolListFilterSearch))
             {
                 // list search with tool-items and search-filters from ToolListView
                 _eventAggregator.GetEvent<UpdateToolListFiltersEvent>().Publish();

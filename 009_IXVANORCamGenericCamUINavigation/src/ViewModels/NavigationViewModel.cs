@@ -61,9 +61,9 @@ namespace IXVANOR.Cam.GenericCamUI.NavigationModule.ViewModels
                     try
                     {
                         Tool tool;
-                        if (_genericCamContext.ToolManagerSearchMode == ToolManagerSearchMode.MagazineMapping)
+                        if (_genericCamContext.ToolManagerSearchMode == ToolManagerSearchMode.ToolListFilterSearch)
                         {
-                            // In MagazineMapping mode an id with a mapping number gets the tool
+                            // In the tool list search an id with a mapping number gets the tool
                             // merged with the active list's mapping. Without a number, the plain
                             // tool is loaded by Item1.
                             if (toolId.Item2 != null)
