@@ -90,7 +90,7 @@ namespace ToolManager.Plugin
                 _importToolHelper = new ImportToolHelper(ToolManagerBootstrapper.GetCamDataRepository());
                 // The handler returns true even when the export dialog throws. Errors are only
                 // logged.
-                ToolManagerBootstrapper.ImportSelectedToolsAtOnceHandler = new Func<List<Tool>, bool>(tools =>
+                ToolManagerBootstrapper.ImportSelectedToolsAtOnceHandler = tools =>
                 {
                     try
                     {
@@ -103,7 +103,7 @@ namespace ToolManager.Plugin
                         Logger.WriteLine(TraceEventType.Error, "Failed to Run ExportTool \n " + e.Message);
                     }
                     return true;
-                });
+                };
             }
             catch (Exception e)
             {
@@ -142,16 +142,16 @@ namespace ToolManager.Plugin
         {
             Initialize();
 
-            var attribs = new List<string>();
+            var toolIds = new List<string>();
 
             try
             {
                 // Result blocks the caller until GetTools finishes. A failure arrives as an
                 // AggregateException and is logged below.
-                var tools = Task<IReadOnlyCollection<Tool>>.Run(()=>  CamDataRepository.GetTools(requestFilter)).Result;
+                var tools = Task.Run(()=>  CamDataRepository.GetTools(requestFilter)).Result;
                 foreach (var tool in tools)
                 {
-                    attribs.Add(tool.Id);
+                    toolIds.Add(tool.Id);
                 }
             }
             catch (Exception e)
@@ -159,7 +159,7 @@ namespace ToolManager.Plugin
                 Logger.WriteLine(TraceEventType.Error, "Failed to Run QueryToolByCamClass \n " + e.Message);
             }
             // On failure this returns the ids collected so far, possibly none.
-            return attribs;
+            return toolIds;
         }
         #endregion Overrides of BootstrapperBase
     }

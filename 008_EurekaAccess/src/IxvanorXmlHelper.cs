@@ -77,18 +77,18 @@ namespace EurekaAccess
                     for (var col = 0; col < toolTechnoTable.Columns.Count; col++)
                     {
                         var columnName = toolTechnoTable.Columns[col].ColumnName;
-                        var firstCell = toolTechnoTable.Rows[row][col].ToString();
+                        var cell = toolTechnoTable.Rows[row][col].ToString();
                         if (columnName == "Key")
                         {
-                            writer.WriteAttributeString(columnName, firstCell);
+                            writer.WriteAttributeString(columnName, cell);
                             // With the default of -1 no data set is marked as selected, since row keys
                             // start at 0.
-                            if (firstCell == selectedTechnoIndexKey.ToString())
+                            if (cell == selectedTechnoIndexKey.ToString())
                                 writer.WriteAttributeString("selected", "true");
                         }
                         else
                         {
-                            writer.WriteElementString(columnName, firstCell);
+                            writer.WriteElementString(columnName, cell);
                         }
                     }
 
@@ -169,13 +169,12 @@ namespace EurekaAccess
                         // their value index.
                         table.Rows[index]["Key"] = index;
                         table.Rows[index][columnName] = valueAsString;
-                        index++;
                     }
                 }
-                catch (Exception ex2)
+                catch (Exception ex)
                 {
                     Logger.WriteLine(System.Diagnostics.TraceEventType.Warning,
-                        "Failed to create ToolTechnoTable for Parameter " + columnName + "\n" + ex2.Message);
+                        "Failed to create ToolTechnoTable for Parameter " + columnName + "\n" + ex.Message);
                 }
             }
         }

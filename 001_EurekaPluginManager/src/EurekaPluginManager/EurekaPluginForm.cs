@@ -51,9 +51,7 @@ namespace EurekaPluginManager
                         components.Dispose();
                         // The host application object is released only when components is
                         // non-null.
-                        IDisposable _EurekaAppDisposable = _EurekaApp as IDisposable;
-                        if (_EurekaAppDisposable != null)
-                            _EurekaAppDisposable.Dispose();
+                        (_EurekaApp as IDisposable)?.Dispose();
                     }
                 }
                 finally
@@ -92,7 +90,7 @@ namespace EurekaPluginManager
                 // A zero handle means the host has no main window yet, and the form then stays a
                 // normal top-level window.
                 IntPtr hMainWnd = (IntPtr)_EurekaApp.MainWindowHandle;
-                if (!hMainWnd.Equals(new IntPtr(0)))
+                if (hMainWnd != IntPtr.Zero)
                 {
                     // Prepare this window to be used as a child window.
                     Hide();

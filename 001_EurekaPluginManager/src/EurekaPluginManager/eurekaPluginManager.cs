@@ -42,17 +42,13 @@ namespace EurekaPluginManager
 			int r;
 			string pszName = null;
 
-			Eureka.Application EurekaApp;
-
 			try
 			{
-				rot_table = null;
 				r = Module1.GetRunningObjectTable(0, ref rot_table);
 
 				if (r != 0)
 					return null;
 
-				@enum = null;
 				rot_table.EnumRunning(out @enum);
 				if (@enum == null)
 					return null;
@@ -62,9 +58,6 @@ namespace EurekaPluginManager
 				List<object> pComObjs = new List<object>();
 
 				cElt = IntPtr.Zero;
-				pmk = null;
-
-				mon_list = new System.Runtime.InteropServices.ComTypes.IMoniker[1];
 
 				// Gets one moniker per call; a non-zero result means the list is done.
 				while (@enum.Next(1, mon_list, cElt) == 0)
@@ -98,9 +91,7 @@ namespace EurekaPluginManager
 
 						// Throws InvalidCastException if the registered object is not a
 						// Eureka.Application; the catch then turns it into null.
-						EurekaApp = (Eureka.Application)_unk;
-						_unk=null;
-						return EurekaApp;
+						return (Eureka.Application)_unk;
 					}
 				}
 			}
@@ -178,12 +169,10 @@ namespace EurekaPluginManager
 				// Turns the path into a local file path, which also accepts file URIs.
 				path = new Uri(path).LocalPath;
 
-				byte[] file_block = null;
-				fileIn = null;
 				// The file is read into memory so Assembly.Load does not hold it open, allowing it
 				// to be replaced while loaded.
 				fileIn = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read);
-				file_block = new byte[fileIn.Length];
+				byte[] file_block = new byte[fileIn.Length];
 				fileIn.Read(file_block, 0, (int)fileIn.Length);
 				fileIn.Close();
 				fileIn = null;
@@ -219,8 +208,7 @@ namespace EurekaPluginManager
 					return null;
 
 				// [2]Возвращаем экземпляр класса
-				IEurekaPlugin plugin = (IEurekaPlugin)System.Activator.CreateInstance(plugin_type);
-				return plugin;
+				return (IEurekaPlugin)System.Activator.CreateInstance(plugin_type);
 			}
 			catch(System.Reflection.ReflectionTypeLoadException rtle)
 			{
@@ -271,8 +259,7 @@ namespace EurekaPluginManager
             if (i >= 0 && i < _plugins.Count)
             {
                 // Throws NullReferenceException if the add-in class has no GuidAttribute.
-                Guid gd = new Guid( ( (System.Runtime.InteropServices.GuidAttribute)Attribute.GetCustomAttribute(_plugins[i].GetType(), typeof(System.Runtime.InteropServices.GuidAttribute))).Value );
-				Guid g = gd;
+                Guid g = new Guid( ( (System.Runtime.InteropServices.GuidAttribute)Attribute.GetCustomAttribute(_plugins[i].GetType(), typeof(System.Runtime.InteropServices.GuidAttribute))).Value );
                 // Braced form, for example "{1321ddcc-ba4e-4b6c-a9e6-eed163097661}"; lower case,
                 // so callers comparing identifiers must use the same case.
                 return "{" + g.ToString() + "}";
@@ -299,8 +286,7 @@ namespace EurekaPluginManager
 
                     if (plugin != null)
                     {
-                        Guid gd = new Guid( ( (System.Runtime.InteropServices.GuidAttribute)Attribute.GetCustomAttribute(plugin.GetType(), typeof(System.Runtime.InteropServices.GuidAttribute))).Value );
-						Guid g = gd;
+                        Guid g = new Guid( ( (System.Runtime.InteropServices.GuidAttribute)Attribute.GetCustomAttribute(plugin.GetType(), typeof(System.Runtime.InteropServices.GuidAttribute))).Value );
 
                         string cls_id = "{" + g.ToString() + "}";
 
@@ -335,7 +321,6 @@ namespace EurekaPluginManager
                         {
                             string msg = "Plugin <" + assemblyPath + "> can not be loaded:" + exc_plugin.Message;
                             _app.ShowMessage(msg, "Error", 0, 16 /*MB_ICONSTOP*/, null);
-                            plugin = null;
                         }
                     }
                 }

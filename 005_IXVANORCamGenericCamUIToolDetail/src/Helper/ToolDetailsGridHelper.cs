@@ -35,12 +35,7 @@ namespace IXVANOR.Cam.GenericCamUI.ToolDetailsModule.Helper
 
         private List<DataColumn> CreateColumns()
         {
-            var parameterColumn = new DataColumn("Parameter");
-            var valueColumn = new DataColumn("Value");
-
-            var columns = new List<DataColumn> { parameterColumn, valueColumn };
-
-            return columns;
+            return new List<DataColumn> { new DataColumn("Parameter"), new DataColumn("Value") };
         }
 
         private void GenerateColumns(DataTable table, List<DataColumn> columns)

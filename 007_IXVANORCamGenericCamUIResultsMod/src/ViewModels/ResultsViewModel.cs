@@ -56,8 +56,7 @@ namespace IXVANOR.Cam.GenericCamUI.ResultsModule.ViewModels
             {
                 // A missing or invalid setting is only logged, and the context keeps its previous
                 // ToolSelectionMode.
-                var selectionMode = appSettingsHelper.GetEnumValue<ToolSelectionMode>(StringConstants.ToolSelectionModeSettingsKey);
-                genericCamContext.ToolSelectionMode = selectionMode;
+                genericCamContext.ToolSelectionMode = appSettingsHelper.GetEnumValue<ToolSelectionMode>(StringConstants.ToolSelectionModeSettingsKey);
             }
             catch (Exception e)
             {
@@ -140,8 +139,7 @@ namespace IXVANOR.Cam.GenericCamUI.ResultsModule.ViewModels
 
             foreach (var toolEntry in toolList.ToolListEntries)
             {
-                ExtendedTool extendedTool = null;
-                extendedTool = await CheckIfToolMappingExists(toolEntry, toolList);
+                var extendedTool = await CheckIfToolMappingExists(toolEntry, toolList);
 
                 if (extendedTool != null)
                 {

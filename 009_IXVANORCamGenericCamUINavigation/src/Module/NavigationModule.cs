@@ -33,12 +33,12 @@ namespace IXVANOR.Cam.GenericCamUI.NavigationModule.Module
 
         private void AddViewsRegion()
         {
-            var viewDemo = _unityContainer.Resolve<NavigationView>();
+            var view = _unityContainer.Resolve<NavigationView>();
             // Adds the view to the navigation region under its name and activates it so it shows
             // at once.
-            var viewRegion = _regionManager.Regions[RegionNames.NavigationRegion];
-            viewRegion.Add(viewDemo, nameof(NavigationView));
-            viewRegion.Activate(viewDemo);
+            var region = _regionManager.Regions[RegionNames.NavigationRegion];
+            region.Add(view, nameof(NavigationView));
+            region.Activate(view);
         }
     }
 }

@@ -42,7 +42,7 @@ namespace IXVANOR.Cam.GenericCamUI.NavigationModule.ViewModels
                     return;
                 }
 
-                SingeToolTransfer();
+                SingleToolTransfer();
             }
         }
 
@@ -115,7 +115,7 @@ namespace IXVANOR.Cam.GenericCamUI.NavigationModule.ViewModels
         /// Imports ActiveTool singly and then as a one-element batch, the same two calls the
         /// multi-tool path makes.
         /// </summary>
-        private void SingeToolTransfer()
+        private void SingleToolTransfer()
         {
             try
             {
