@@ -55,8 +55,6 @@ namespace EurekaPluginManager
 
 				@enum.Reset();
 
-				List<object> pComObjs = new List<object>();
-
 				cElt = IntPtr.Zero;
 
 				// Gets one moniker per call; a non-zero result means the list is done.
@@ -76,13 +74,11 @@ namespace EurekaPluginManager
 					if (bctx == null)
 						continue;
 
-					pszName = null;
 					mon_list[0].GetDisplayName(bctx, null, out pszName);
 					Marshal.ReleaseComObject(bctx);
 
 					if (pszName == moniker_name)
 					{
-						_unk = null;
 						r = rot_table.GetObject(mon_list[0], out _unk);
 
 						// If GetObject fails, null is returned instead of a partial object.
